@@ -1,0 +1,38 @@
+using System.ComponentModel.Composition;
+using System.Xml.Linq;
+using NationalInstruments.Core;
+using NationalInstruments.SourceModel;
+using NationalInstruments.SourceModel.Persistence;
+using NationalInstruments.SystemModel;
+using NationalInstruments.SystemModel.Metadata;
+using NationalInstruments.SystemManagement;
+using NationalInstruments.MetaDiagram.Design;
+using NationalInstruments.Pxi.SystemModel;
+
+namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
+{
+    [ExportItemToCatalog(typeof(NIPXIe8510_2CatalogItem))]
+    [WithHardwareIdentifierMetadata(0x0001, 0x1093, 0x7850)]
+    [WithModuleMetadata(typeof(CompactPciePeripheralConnectorCatalogItem), 0x0001, 0x0000)]
+    public class NIPXIe8510_2CatalogItem : ICatalogItemExport<XNETPXIModuleKind>
+    {
+        public static readonly XName Name = XName.Get("NIPXIe8510_2",
+            XNETSystemModelSource.Namespace);
+
+        public void Build(ICatalogItemBuilder builder)
+        {
+            var hardwareHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
+            var module = hardwareHelper.CreateRoot(
+                XNETPXIModuleKind.Name,
+                Resources.LocalizedStrings.NIPXIe8510_2,
+                "NIPXIe8510_2");
+            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, (int) SupportedResetModes.None);
+            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int) SupportedSelfTestModes.Initialize);
+            hardwareHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIeConnector", CompactPciePeripheralConnectorKind.Name));
+
+            var accessoryHelper = hardwareHelper as IAccessoryConnectorHighLevelHelper;
+            accessoryHelper.AddAccessorySlot(module, "Port1", 1, new[] {"XNET Transceiver Cable"}, "Port1");
+            accessoryHelper.AddAccessorySlot(module, "Port2", 2, new[] {"XNET Transceiver Cable"}, "Port2");
+        }
+    }
+}
