@@ -14,7 +14,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
     [WithHardwareIdentifierMetadata(0x0001, 0x1093, 0x73BD)]
     public class NIPCI8516_2CatalogItem : ICatalogItemExport<XNETPCIModuleKind>
     {
-        public static readonly XName Name = XName.Get("NIPCI8516_2", XNETSystemModelSource.Namespace);
+        public static readonly XName Name = XName.Get("NIPCI8516_2", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
 
         public void Build(ICatalogItemBuilder builder)
         {
@@ -27,11 +27,11 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             var connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            var subD9connector1 = connectorHelper.CreateInstance(SubD9ConnectorKind.Name, Resources.LocalizedStrings.LINPort1, "LINPort1");
+            var subD9connector1 = connectorHelper.CreateInstance(SubD9CatalogItem.Name, Resources.LocalizedStrings.LINPort1, "LINPort1");
             hardwareHelper.AddConnector(module, subD9connector1);
             builder.SetValue(subD9connector1, DiscoverySymbols.SupportsExport, true);
             
-            var subD9connector2 = connectorHelper.CreateInstance(SubD9ConnectorKind.Name, Resources.LocalizedStrings.LINPort2, "LINPort2");
+            var subD9connector2 = connectorHelper.CreateInstance(SubD9CatalogItem.Name, Resources.LocalizedStrings.LINPort2, "LINPort2");
             hardwareHelper.AddConnector(module, subD9connector2);
             builder.SetValue(subD9connector2, DiscoverySymbols.SupportsExport, true);           
         }

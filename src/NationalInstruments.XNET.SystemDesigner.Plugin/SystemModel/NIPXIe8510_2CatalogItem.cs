@@ -17,7 +17,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
     public class NIPXIe8510_2CatalogItem : ICatalogItemExport<XNETPXIModuleKind>
     {
         public static readonly XName Name = XName.Get("NIPXIe8510_2",
-            XNETSystemModelSource.Namespace);
+            XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
 
         public void Build(ICatalogItemBuilder builder)
         {

@@ -16,7 +16,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
     [WithModuleMetadata(typeof(CompactPciePeripheralConnectorCatalogItem), 0x0001, 0x0000)]
     public class NIPXIe8510_6CatalogItem : ICatalogItemExport<XNETPXIModuleKind>
     {
-        public static readonly XName Name = XName.Get("NIPXIe8510_6", XNETSystemModelSource.Namespace);
+        public static readonly XName Name = XName.Get("NIPXIe8510_6", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
 
         public void Build(ICatalogItemBuilder builder)
         {

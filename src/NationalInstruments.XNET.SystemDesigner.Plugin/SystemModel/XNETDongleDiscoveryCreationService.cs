@@ -79,19 +79,19 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
                 {
                     0x00000002,
                     XName.Get("CANHS_XcvrCable",
-                        XNETSystemModelSource.Namespace)
+                        XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName)
                 },
                 //LowSpeedXCVR
                 {
                     0x00000004,
                     XName.Get("CANXS_XcvrCable",
-                        XNETSystemModelSource.Namespace)
+                        XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName)
                 },
                 //LINXCVR
                 {
                     0x00000006,
                     XName.Get("LIN_XcvrCable",
-                        XNETSystemModelSource.Namespace)
+                        XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName)
                 },
             };
         }

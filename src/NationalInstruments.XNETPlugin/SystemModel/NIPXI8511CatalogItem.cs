@@ -17,7 +17,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
     public class NIPXI8511CatalogItem : ICatalogItemExport<XNETPXIModuleKind>
     {
         public static readonly XName Name = XName.Get("NIPXI8511",
-            XNETSystemModelSource.Namespace);
+            XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
 
         public void Build(ICatalogItemBuilder builder)
         {
@@ -31,7 +31,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
             hardwareHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector",PxiHybridConnectorKind.Name));
             
-            var dBsubD9connector = builder.GetHighLevelHelper<IConnectorHighLevelHelper>().CreateInstance(SubD9ConnectorKind.Name, Resources.LocalizedStrings.CANLSPort, "CANLSPort");
+            var dBsubD9connector = builder.GetHighLevelHelper<IConnectorHighLevelHelper>().CreateInstance(SubD9CatalogItem.Name, Resources.LocalizedStrings.CANLSPort, "CANLSPort");
             hardwareHelper.AddConnector( module, dBsubD9connector);
             builder.SetValue(dBsubD9connector, DiscoverySymbols.SupportsExport, true);              
         }

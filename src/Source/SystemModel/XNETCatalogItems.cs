@@ -29,7 +29,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <summary>
         /// The <see cref="XName"/> associated with the standard 9-pin serial port catalog item.
         /// </summary>
-        public static readonly XName Name = XName.Get("SubD9", XNETSystemManagementPlugin.Namespace);
+        public static readonly XName Name = XName.Get("SubD9", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
     }
 
     /// <summary>
@@ -56,6 +56,6 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <summary>
         /// The <see cref="XName"/> associated with the automotive ethernet catalog item.
         /// </summary>
-        public static readonly XName Name = XName.Get("AEPort", XNETSystemManagementPlugin.Namespace);
+        public static readonly XName Name = XName.Get("AEPort", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
     }
 }

@@ -13,6 +13,6 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <summary>
         /// Gets the name of this kind.
         /// </summary>
-        public static readonly KindName Name = KindName.Get("XNET.XNETPCIModule", XNETSystemManagementPlugin.Namespace);
+        public static readonly KindName Name = KindName.Get("XNET.XNETPCIModule", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
     }
 }

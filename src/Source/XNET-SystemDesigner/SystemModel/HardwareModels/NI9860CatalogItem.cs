@@ -24,7 +24,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <summary>
         /// The name of the NI9860 content.
         /// </summary>
-        public static readonly XName Name = SystemDesignerNamespaces.XNET.GetName("NI9860");
+        public static readonly XName Name = XName.Get("NI9860", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
         /// <summary>
         /// Provides instructions on how to build an NI9860 to be added to a system.
         /// </summary>
@@ -84,7 +84,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <summary>
         /// The name of the NI9861 content.
         /// </summary>
-        public static readonly XName Name = SystemDesignerNamespaces.XNET.GetName("NI9861");
+        public static readonly XName Name = XName.Get("NI9861", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
         /// <summary>
         /// Provides instructions on how to build an NI9861 to be added to a system.
         /// </summary>
@@ -108,7 +108,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             IProcess port = ((ICatalogBuilderHelper)builder)
                 .GetHighLevelHelper<IConnectorHighLevelHelper>()
-                .CreateInstance(SystemDesignerNamespaces.XNET.GetName("SubD9"), XNETStrings.CANLSPort, "CANLSPort");
+                .CreateInstance(XName.Get("SubD9", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName), XNETStrings.CANLSPort, "CANLSPort");
 
             highLevelHelper.AddConnector(ni9861root, port);
             ((IPropertyValueSetter)builder).SetValue(port, DiscoverySymbols.SupportsExport, true);
@@ -129,7 +129,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <summary>
         /// The name of the NI9862 content.
         /// </summary>
-        public static readonly XName Name = SystemDesignerNamespaces.XNET.GetName("NI9862");
+        public static readonly XName Name = XName.Get("NI9862", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
         /// <summary>
         /// Provides instructions on how to build an NI9862 to be added to a system.
         /// </summary>
@@ -153,7 +153,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             IProcess port = ((ICatalogBuilderHelper)builder)
                 .GetHighLevelHelper<IConnectorHighLevelHelper>()
-                .CreateInstance(SystemDesignerNamespaces.XNET.GetName("SubD9"), XNETStrings.CANHSPort, "CANHSPort");
+                .CreateInstance(XName.Get("SubD9", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName), XNETStrings.CANHSPort, "CANHSPort");
 
             highLevelHelper.AddConnector(ni9862root, port);
             ((IPropertyValueSetter)builder).SetValue(port, DiscoverySymbols.SupportsExport, true);
@@ -174,7 +174,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <summary>
         /// The name of the NI9866 content.
         /// </summary>
-        public static readonly XName Name = SystemDesignerNamespaces.XNET.GetName("NI9866");
+        public static readonly XName Name = XName.Get("NI9866", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName);
         /// <summary>
         /// Provides instructions on how to build an NI9866 to be added to a system.
         /// </summary>
@@ -198,7 +198,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             IProcess port = ((ICatalogBuilderHelper)builder)
                 .GetHighLevelHelper<IConnectorHighLevelHelper>()
-                .CreateInstance(SystemDesignerNamespaces.XNET.GetName("SubD9"), XNETStrings.LINPort, "LINPort");
+                .CreateInstance(XName.Get("SubD9", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName), XNETStrings.LINPort, "LINPort");
 
             highLevelHelper.AddConnector(ni9866root, port);
             ((IPropertyValueSetter)builder).SetValue(port, DiscoverySymbols.SupportsExport, true);

@@ -99,6 +99,17 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemDiagram
     {
     }
 
+    [ExportPaletteCategory(typeof(XNETXNETPXIPalettePaletteCategory))]
+    [WithPaletteDisplayInfoMetadata(typeof(XNETXNETPXIPalettePaletteCategory),
+        displayedNameEntryName: "XNET", ParentCategory = typeof(PxiVehicleCommunicationBusesPaletteCategory), PaletteIconPath = "pack://application:,,,/NationalInstruments.XNET.SystemDesigner.Nxg.Plugin;component/Resources/NineGridImages/XNETMainPalette.xml", Weight = 0.3)]
+    public class XNETXNETPXIPalettePaletteCategory : IPaletteCategoryExport
+    {
+        /// <summary>
+        /// The name of the XNET PXI palette category.
+        /// </summary>
+        public static readonly XName Name = XName.Get("XNETPXIPalette", "http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel");
+    }
+
     [ExportPaletteCategory(typeof(XNETXNETCSeriesPalettePaletteCategory))]
     [WithPaletteDisplayInfoMetadata(typeof(XNETXNETCSeriesPalettePaletteCategory),
         displayedNameEntryName: "XNET", ParentCategory = typeof(CSeriesVehicleCommunicationBusesPaletteCategory), PaletteIconPath = "pack://application:,,,/NationalInstruments.XNET.SystemDesigner.Nxg.Plugin;component/Resources/NineGridImages/XNETMainPalette.xml", Weight = 0.4)]
