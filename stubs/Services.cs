@@ -69,8 +69,6 @@ namespace NationalInstruments.MetaDiagram.SourceModel
     /// <summary>Says how the diagram treats a kind of hardware content.</summary>
     public interface ISystemHardwareContentService
     {
-        /// <summary>Gets whether contents of the kind can be selected on their own.</summary>
-        bool IsSelectable { get; }
     }
 
     /// <summary>
@@ -78,8 +76,6 @@ namespace NationalInstruments.MetaDiagram.SourceModel
     /// </summary>
     public sealed class SystemHardwareSelectablePortContentService : ISystemHardwareContentService
     {
-        /// <inheritdoc />
-        public bool IsSelectable => true;
     }
 }
 

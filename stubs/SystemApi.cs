@@ -201,9 +201,6 @@ namespace NationalInstruments.SystemApi.SystemManagement
             LinkParent = linkParent;
         }
 
-        /// <inheritdoc />
-        public string UniqueName => Bag.GetDiscoveryAddressItemUniqueName();
-
         /// <summary>Gets the reported properties.</summary>
         public PropertyBag Bag { get; }
 
@@ -226,7 +223,7 @@ namespace NationalInstruments.SystemApi.SystemManagement
             ExpertTag = expertTag;
         }
 
-        /// <inheritdoc />
+        /// <summary>Gets the expert tag that names the back end.</summary>
         public string ExpertTag { get; }
 
         /// <summary>Reports a resource with its properties, hanging off <paramref name="linkParent"/>.</summary>

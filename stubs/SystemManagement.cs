@@ -139,8 +139,6 @@ namespace NationalInstruments.SystemManagement
     /// <summary>A resource that a discovery back end reports.</summary>
     public interface IDiscoveryResource
     {
-        /// <summary>Gets the resource's unique name.</summary>
-        string UniqueName { get; }
     }
 
     /// <summary>
@@ -247,8 +245,6 @@ namespace NationalInstruments.SystemManagement
     /// <summary>Where changes are deployed.</summary>
     public interface IResourceChangeContext
     {
-        /// <summary>Gets the expert tag of the back end the changes go to.</summary>
-        string ExpertTag { get; }
     }
 
     /// <summary>
