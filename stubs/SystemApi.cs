@@ -31,6 +31,9 @@ namespace NationalInstruments.SystemApi
         /// <summary>The unique name of a resource's discovery address item.</summary>
         public static readonly AttributeTag UniqueName = new AttributeTag(0x01015000, PropertyType.String);
 
+        /// <summary>The serial number of a resource.</summary>
+        public static readonly AttributeTag SerialNumber = new AttributeTag(0x01016000, PropertyType.String);
+
         /// <summary>
         /// Initializes a new instance of the <see cref="AttributeTag"/> class of unknown type.
         /// </summary>

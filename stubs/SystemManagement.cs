@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using NationalInstruments.SourceModel;
 using NationalInstruments.SourceModel.Persistence;
 using NationalInstruments.SystemApi;
+using NationalInstruments.SystemApi.SystemManagement;
 using NationalInstruments.SystemModel;
 
 namespace NationalInstruments.SystemManagement
@@ -215,6 +216,12 @@ namespace NationalInstruments.SystemManagement
             if (uniqueName != null)
             {
                 goal.DiscoveryContent.SetValue(DiscoverySymbols.HardwareAlias, uniqueName);
+            }
+
+            var serialNumber = (resource as SystemApiResource)?.Bag.GetPropertyOrDefault<string>(AttributeTag.SerialNumber, null);
+            if (serialNumber != null)
+            {
+                goal.DiscoveryContent.SetValue(DiscoverySymbols.SerialNumber, serialNumber);
             }
 
             _associations[resource] = goal;

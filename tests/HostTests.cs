@@ -101,15 +101,18 @@ namespace XnetPlugin.Tests
         [Fact]
         public void PortPaneShowsLiveValuesOnceDiscovered()
         {
-            var output = Run("add NIPXI8512_2 PXI1Slot3", "pane PXI1Slot3/CANHSPort1", DiscoverCanPort, "pane PXI1Slot3/CANHSPort1");
+            var output = Run("add NIPXI8512_2 PXI1Slot3", "pane PXI1Slot3/CANHSPort1", DiscoverCanPort, "pane PXI1Slot3/CANHSPort1",
+                "discover PXI1Slot3 remote=maybe", "discover PXI1Slot3 name=PXI1Slot3 remote=true", "pane PXI1Slot3/CANHSPort2");
 
             Assert.Contains("> pane PXI1Slot3/CANHSPort1\nIdentity\n  Serial number [static text]: Value not available\n"
                 + "  Model name [static text]: NI PXI-8512 Port 2\n  Port Number [static text]: Value not available\n"
                 + "  Protocol [static text]: Value not available\n  Type [static text]: Value not available\n"
                 + "Advanced (collapsed wrap panel)\n  Find in live system [button]: disabled\n  Launch MAX [button]: enabled\n"
                 + "alias \"Device Name\": ReadOnly\n", output);
-            Assert.Contains("  Port Number [static text]: 1\n  Protocol [static text]: CAN\n  Type [static text]: Low Speed\n", After(output, "pane"));
-            Assert.EndsWith("alias \"Device Name\": UseChoiceCommandParameter, choices CAN1, CAN2; selected CAN1\n", output);
+            Assert.Contains("  Port Number [static text]: 1\n  Protocol [static text]: CAN\n  Type [static text]: Low Speed\n", After(output, "pane PXI1Slot3/CANHSPort1"));
+            Assert.Contains("alias \"Device Name\": UseChoiceCommandParameter, choices CAN1, CAN2; selected CAN1\n", output);
+            Assert.Contains("> discover PXI1Slot3 remote=maybe\nerror: 'remote=maybe' is not remote=true\n", output);
+            Assert.EndsWith("  Find in live system [button]: disabled\nalias \"Device Name\": ReadOnly\n", output);
         }
 
         [Fact]
@@ -129,7 +132,8 @@ namespace XnetPlugin.Tests
         public void EthernetPaneOffersChoicesOnceDiscoveredAndAChoiceLandsOnTheLiveContent()
         {
             var output = Run("add NIPXIe8523 PXI1Slot2", "pane PXI1Slot2/AEPort1", DiscoverEthernetPort, "pane PXI1Slot2/AEPort1",
-                "choose PXI1Slot2/AEPort1 \"Port Mode\" Direct", "choose PXI1Slot2/AEPort1 \"Link Speed Configured\" 1000Base-T", "pane PXI1Slot2/AEPort1");
+                "choose PXI1Slot2/AEPort1 \"Port Mode\" Direct", "choose PXI1Slot2/AEPort1 \"Link Speed Configured\" 1000Base-T", "pane PXI1Slot2/AEPort1",
+                "discover PXI1Slot2 name=PXI1Slot2 remote=true", "pane PXI1Slot2/AEPort2");
 
             Assert.Contains("  Port Mode [static text]: Value not available\n  Phy State [static text]: Value not available\n"
                 + "  Link Speed Configured [static text]: Value not available\n  Port Number [static text]: Value not available\n", output);
@@ -142,7 +146,9 @@ namespace XnetPlugin.Tests
             Assert.Contains("alias \"Interface Name\": UseChoiceCommandParameter, choices ENET1, ENET2; selected ENET1\n", output);
             Assert.Contains("\"Port Mode\" Direct\nXNET_EnetPortMode = Direct\n", output);
             Assert.Contains("1000Base-T\nXNET_EnetLinkSpeedConfigured = OneThousandMbs\n", output);
-            Assert.Contains("Port Mode [combo box]: choices Direct, Tap; chosen Direct\n", After(output, "pane"));
+            Assert.Contains("Port Mode [combo box]: choices Direct, Tap; chosen Direct\n", After(output, "pane PXI1Slot2/AEPort1"));
+            Assert.Contains("  Launch MAX [button]: enabled\n", After(output, "pane PXI1Slot2/AEPort1"));
+            Assert.DoesNotContain("Launch MAX", After(output, "pane PXI1Slot2/AEPort2"));
         }
 
         [Fact]
@@ -159,9 +165,11 @@ namespace XnetPlugin.Tests
         [Fact]
         public void DevicesShowAnEditableDeviceName()
         {
-            var output = Run("add NIUSB8502 USB1", "pane USB1");
+            var output = Run("add NIUSB8502 USB1", "pane USB1", "discover USB1 serial=", "discover USB1 name=USB1 serial=01A2B3C4", "pane USB1");
 
-            Assert.EndsWith("> pane USB1\nIdentity\n  Serial number [static text]: Value not available\n  Model name [static text]: NI USB-8502\nalias \"Device Name\": Editable\n", output);
+            Assert.Contains("> pane USB1\nIdentity\n  Serial number [static text]: Value not available\n  Model name [static text]: NI USB-8502\nalias \"Device Name\": Editable\n", output);
+            Assert.Contains("> discover USB1 serial=\nerror: 'serial=' is not TAG:TYPE=VALUE, slot=N, name=TEXT, serial=TEXT or remote=true\n", output);
+            Assert.Contains("  Serial number [static text]: 01A2B3C4\n", After(output, "pane USB1"));
         }
 
         [Fact]

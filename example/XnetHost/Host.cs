@@ -37,6 +37,10 @@ namespace XnetHost
     {
         private const string PluginAssemblyName = "NationalInstruments.XNET.SystemDesigner.Nxg.Plugin";
         private static readonly AttributeTag TransceiverCableTag = new AttributeTag(0x0A00A000);
+        private static readonly Dictionary<string, AttributeTag> NamedTags = new Dictionary<string, AttributeTag>
+        {
+            { "slot", AttributeTag.SlotNumber }, { "name", AttributeTag.UniqueName }, { "serial", AttributeTag.SerialNumber },
+        };
 
         private readonly TextWriter _out;
         private readonly Assembly _plugin;
@@ -302,7 +306,13 @@ namespace XnetHost
             }
 
             var target = Resolve(words[1]);
-            var bag = ParseBag(words.Skip(2));
+            var remote = words.Skip(2).Where(word => word.StartsWith("remote=", StringComparison.Ordinal)).ToList();
+            if (remote.Any(word => word != "remote=true"))
+            {
+                throw new InvalidOperationException($"'{remote.First(word => word != "remote=true")}' is not remote=true");
+            }
+
+            var bag = ParseBag(words.Skip(2).Except(remote));
             SystemModelContent landed;
             if (bag.ContainsProperty(TransceiverCableTag))
             {
@@ -332,6 +342,11 @@ namespace XnetHost
                 return;
             }
 
+            if (remote.Count > 0)
+            {
+                Root(landed).SetValue(DiscoverySymbols.IsRemoteSystem, true);
+            }
+
             _pendingCreations.Remove(landed);
             var changeService = _services.GetService<SystemApiResourceChangeService>(landed.Kind);
             if (changeService == null)
@@ -353,6 +368,11 @@ namespace XnetHost
             return content;
         }
 
+        private static SystemModelContent Root(SystemModelContent content)
+        {
+            return content.Parent == null ? content : Root((SystemModelContent)content.Parent);
+        }
+
         private string PathOf(SystemModelContent content)
         {
             return content.Parent == null ? content.Name : $"{PathOf((SystemModelContent)content.Parent)}/{content.Name}";
@@ -367,14 +387,15 @@ namespace XnetHost
                 var key = equals < 0 ? property : property.Substring(0, equals);
                 var text = property.Substring(equals + 1);
                 var typed = key.Split(':');
-                if (equals < 0 || (typed.Length != 2 && key != "slot" && key != "name"))
+                AttributeTag named;
+                if (equals < 0 || (typed.Length != 2 && !NamedTags.ContainsKey(key)) || (key == "serial" && text.Length == 0))
                 {
-                    throw new InvalidOperationException($"'{property}' is not TAG:TYPE=VALUE, slot=N or name=TEXT");
+                    throw new InvalidOperationException($"'{property}' is not TAG:TYPE=VALUE, slot=N, name=TEXT, serial=TEXT or remote=true");
                 }
 
-                if (key == "slot" || key == "name")
+                if (NamedTags.TryGetValue(key, out named))
                 {
-                    bag[key == "slot" ? AttributeTag.SlotNumber : AttributeTag.UniqueName] = key == "slot" ? (object)int.Parse(text, CultureInfo.InvariantCulture) : text;
+                    bag[named] = key == "slot" ? (object)int.Parse(text, CultureInfo.InvariantCulture) : text;
                     continue;
                 }
 
