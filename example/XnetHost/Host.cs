@@ -307,9 +307,10 @@ namespace XnetHost
 
             var target = Resolve(words[1]);
             var remote = words.Skip(2).Where(word => word.StartsWith("remote=", StringComparison.Ordinal)).ToList();
-            if (remote.Any(word => word != "remote=true"))
+            var wrong = remote.FirstOrDefault(word => word != "remote=true");
+            if (wrong != null)
             {
-                throw new InvalidOperationException($"'{remote.First(word => word != "remote=true")}' is not remote=true");
+                throw new InvalidOperationException($"'{wrong}' is not remote=true");
             }
 
             var bag = ParseBag(words.Skip(2).Except(remote));
