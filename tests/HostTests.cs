@@ -61,7 +61,7 @@ namespace XnetPlugin.Tests
             Assert.Contains("PXI1Slot2 \"NI PXIe-8523\" XNET.XNETPXIModule\n  SupportedResetModes = 0\n  SupportedSelfTestModes = 1\n"
                 + "  XNET_EnetSupportsMultipleLinkSpeeds = true\n  XNET_EnetLinkSpeedConfigured = OneThousandMbs\n  XNET_EnetLinkSpeed = OneThousandMbs\n"
                 + "  slot connector PXIeConnector for CompactPciePeripheralConnector\n"
-                + "  AEPort1 \"Automotive Ethernet Port 1\" XNET.AutomotiveEthernetConnector\n    Port \"AEPort\" XNET.AutomotiveEthernetPort\n", output);
+                + "  AEPort1 \"Automotive Ethernet Port 1\" XNET.AutomotiveEthernetConnector\n    SupportsExport = true\n    Port \"AEPort\" XNET.AutomotiveEthernetPort\n", output);
             Assert.Contains("  AEPort4 \"Automotive Ethernet Port 4\" XNET.AutomotiveEthernetConnector", output);
         }
 

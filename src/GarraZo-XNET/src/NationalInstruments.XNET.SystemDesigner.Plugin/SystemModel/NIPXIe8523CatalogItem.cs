@@ -48,15 +48,19 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             // Create XNET connector processes
             var connectorProcess = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}AEPort", LocalizedStrings.AEPort1, "AEPort1");
             moduleHelper.AddConnector(moduleProcess, connectorProcess);
+            builder.SetValue(connectorProcess, DiscoverySymbols.SupportsExport, true);
 
             connectorProcess = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}AEPort", LocalizedStrings.AEPort2, "AEPort2");
             moduleHelper.AddConnector(moduleProcess, connectorProcess);
+            builder.SetValue(connectorProcess, DiscoverySymbols.SupportsExport, true);
 
             connectorProcess = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}AEPort", LocalizedStrings.AEPort3, "AEPort3");
             moduleHelper.AddConnector(moduleProcess, connectorProcess);
+            builder.SetValue(connectorProcess, DiscoverySymbols.SupportsExport, true);
 
             connectorProcess = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}AEPort", LocalizedStrings.AEPort4, "AEPort4");
             moduleHelper.AddConnector(moduleProcess, connectorProcess);
+            builder.SetValue(connectorProcess, DiscoverySymbols.SupportsExport, true);
 
         }
     }
