@@ -16,18 +16,18 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
         public void Build(ICatalogItemBuilder builder)
         {
-            IModuleHighLevelHelper highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
-            IProcess module = highLevelHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8511_2, "NIPXI8511_2");
+            IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
+            IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8511_2, "NIPXI8511_2");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            highLevelHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
-            IConnectorHighLevelHelper highLevelHelper1 = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort1, "CANLSPort1");
-            highLevelHelper.AddConnector(module, connector1);
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
+            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort1, "CANLSPort1");
+            moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort2, "CANLSPort2");
-            highLevelHelper.AddConnector(module, connector2);
+            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort2, "CANLSPort2");
+            moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
     }
@@ -41,15 +41,15 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
         public void Build(ICatalogItemBuilder builder)
         {
-            IModuleHighLevelHelper highLevelHelper1 = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
-            IProcess module = highLevelHelper1.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8512, "NIPXI8512");
+            IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
+            IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8512, "NIPXI8512");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            highLevelHelper1.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
-            IConnectorHighLevelHelper highLevelHelper2 = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector = highLevelHelper2.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort, "CANHSPort");
-            highLevelHelper1.AddConnector(module, connector);
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
+            IProcess connector = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort, "CANHSPort");
+            moduleHelper.AddConnector(module, connector);
             builder.SetValue(connector, DiscoverySymbols.SupportsExport, true);
         }
     }
@@ -63,18 +63,18 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
         public void Build(ICatalogItemBuilder builder)
         {
-            IModuleHighLevelHelper highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
-            IProcess module = highLevelHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8512_2, "NIPXI8512_2");
+            IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
+            IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8512_2, "NIPXI8512_2");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            highLevelHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
-            IConnectorHighLevelHelper highLevelHelper1 = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort1, "CANHSPort1");
-            highLevelHelper.AddConnector(module, connector1);
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
+            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort1, "CANHSPort1");
+            moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort2, "CANHSPort2");
-            highLevelHelper.AddConnector(module, connector2);
+            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort2, "CANHSPort2");
+            moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
     }
@@ -88,15 +88,15 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
         public void Build(ICatalogItemBuilder builder)
         {
-            IModuleHighLevelHelper highLevelHelper1 = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
-            IProcess module = highLevelHelper1.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8513, "NIPXI8513");
+            IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
+            IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8513, "NIPXI8513");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            highLevelHelper1.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
-            IConnectorHighLevelHelper highLevelHelper2 = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector = highLevelHelper2.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort, "CANXSPort");
-            highLevelHelper1.AddConnector(module, connector);
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
+            IProcess connector = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort, "CANXSPort");
+            moduleHelper.AddConnector(module, connector);
             builder.SetValue(connector, DiscoverySymbols.SupportsExport, true);
         }
     }
@@ -110,18 +110,18 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
         public void Build(ICatalogItemBuilder builder)
         {
-            IModuleHighLevelHelper highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
-            IProcess module = highLevelHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8513_2, "NIPXI8513_2");
+            IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
+            IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8513_2, "NIPXI8513_2");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            highLevelHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
-            IConnectorHighLevelHelper highLevelHelper1 = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort1, "CANXSPort1");
-            highLevelHelper.AddConnector(module, connector1);
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
+            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort1, "CANXSPort1");
+            moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort2, "CANXSPort2");
-            highLevelHelper.AddConnector(module, connector2);
+            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort2, "CANXSPort2");
+            moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
     }
@@ -135,17 +135,17 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
         public void Build(ICatalogItemBuilder builder)
         {
-            IModuleHighLevelHelper highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
-            IProcess module = highLevelHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8516_2, "NIPXI8516_2");
+            IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
+            IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8516_2, "NIPXI8516_2");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
-            highLevelHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
-            IConnectorHighLevelHelper highLevelHelper1 = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort1, "LINPort1");
-            highLevelHelper.AddConnector(module, connector1);
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
+            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort1, "LINPort1");
+            moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort2, "LINPort2");
-            highLevelHelper.AddConnector(module, connector2);
+            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort2, "LINPort2");
+            moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
     }
@@ -159,17 +159,17 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
         public void Build(ICatalogItemBuilder builder)
         {
-            IModuleHighLevelHelper highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
-            IProcess module = highLevelHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8517_2, "NIPXI8517_2");
+            IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
+            IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8517_2, "NIPXI8517_2");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
-            highLevelHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
-            IConnectorHighLevelHelper highLevelHelper1 = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort1, "FlexRayPort1");
-            highLevelHelper.AddConnector(module, connector1);
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
+            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort1, "FlexRayPort1");
+            moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = highLevelHelper1.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort2, "FlexRayPort2");
-            highLevelHelper.AddConnector(module, connector2);
+            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort2, "FlexRayPort2");
+            moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
     }

@@ -31,9 +31,9 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
             hardwareHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector",PxiHybridConnectorKind.Name));
             
-            var dBsubD9connector = builder.GetHighLevelHelper<IConnectorHighLevelHelper>().CreateInstance(SubD9CatalogItem.Name, Resources.LocalizedStrings.CANLSPort, "CANLSPort");
-            hardwareHelper.AddConnector( module, dBsubD9connector);
-            builder.SetValue(dBsubD9connector, DiscoverySymbols.SupportsExport, true);              
+            var subD9connector = builder.GetHighLevelHelper<IConnectorHighLevelHelper>().CreateInstance(SubD9CatalogItem.Name, Resources.LocalizedStrings.CANLSPort, "CANLSPort");
+            hardwareHelper.AddConnector( module, subD9connector);
+            builder.SetValue(subD9connector, DiscoverySymbols.SupportsExport, true);              
         }
     }
 }

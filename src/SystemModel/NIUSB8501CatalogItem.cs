@@ -41,11 +41,11 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             connectorHelper.SetConnectorDirection(usbConnector, ConnectorDirection.Directed);
             deviceHelper.AddConnector(rootProcess, usbConnector);
 
-            var cAN1LSPort = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort, "CANLSPort");
+            var canLSPort = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort, "CANLSPort");
 
-            deviceHelper.AddConnector(rootProcess, cAN1LSPort);
+            deviceHelper.AddConnector(rootProcess, canLSPort);
 
-            builder.SetValue(cAN1LSPort, DiscoverySymbols.SupportsExport, true);
+            builder.SetValue(canLSPort, DiscoverySymbols.SupportsExport, true);
         }
     }
 }

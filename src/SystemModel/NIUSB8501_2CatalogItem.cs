@@ -41,17 +41,17 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             connectorHelper.SetConnectorDirection(usbConnector, ConnectorDirection.Directed);
             deviceHelper.AddConnector(rootProcess, usbConnector);
 
-            var cAN1LSPort = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort1, "CANLSPort1");
+            var canLSPort1 = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort1, "CANLSPort1");
 
-            deviceHelper.AddConnector(rootProcess, cAN1LSPort);
+            deviceHelper.AddConnector(rootProcess, canLSPort1);
 
-            builder.SetValue(cAN1LSPort, DiscoverySymbols.SupportsExport, true);
+            builder.SetValue(canLSPort1, DiscoverySymbols.SupportsExport, true);
 
-            var cAN2LSPort = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort2, "CANLSPort2");
+            var canLSPort2 = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort2, "CANLSPort2");
 
-            deviceHelper.AddConnector(rootProcess, cAN2LSPort);
+            deviceHelper.AddConnector(rootProcess, canLSPort2);
 
-            builder.SetValue(cAN2LSPort, DiscoverySymbols.SupportsExport, true);
+            builder.SetValue(canLSPort2, DiscoverySymbols.SupportsExport, true);
         }
     }
 }

@@ -37,9 +37,9 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             // nine pin connectors.
 
             // Add the second one
-            var connectorNode1 = connectorHelper.CreateInstance(SubD9CatalogItem.Name, LocalizedStrings.CANHSPort2, "CANHSPort2");
-            deviceHelper.AddConnector(node, connectorNode1);
-            builder.SetValue(connectorNode1, DiscoverySymbols.SupportsExport, true);
+            var connectorNode2 = connectorHelper.CreateInstance(SubD9CatalogItem.Name, LocalizedStrings.CANHSPort2, "CANHSPort2");
+            deviceHelper.AddConnector(node, connectorNode2);
+            builder.SetValue(connectorNode2, DiscoverySymbols.SupportsExport, true);
         }
     }
 }

@@ -226,11 +226,11 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
                 }
 
                 ISystemModelContent content;
-                XNET_EnetLinkSpeedEnum isLinkUp;
+                XNET_EnetLinkSpeedEnum linkSpeedConfigured;
                 if (XNETCommandHelpers.TryGetDiscoverySystemModelContent(selection, out content)
-                    && content.TryGetValue(XNETSymbols.XNET_EnetLinkSpeedConfigured, out isLinkUp))
+                    && content.TryGetValue(XNETSymbols.XNET_EnetLinkSpeedConfigured, out linkSpeedConfigured))
                 {
-                    ChoiceCommandParameter.SetChosen(parameter, isLinkUp);
+                    ChoiceCommandParameter.SetChosen(parameter, linkSpeedConfigured);
                 }
             }
             else if (textParameter != null)

@@ -12,7 +12,7 @@ using NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel;
 namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 {
     /// <summary>
-    /// Command content service that handles all XNET port products.
+    /// Command content service that handles all XNET devices and modules.
     /// </summary>
     internal sealed class XNETDeviceCommandContentService : CommandContentService
     {
