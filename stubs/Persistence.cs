@@ -1,5 +1,5 @@
-// Stand-in for NI SystemDesigner's SDK (which can't be had): namespace schemas, schema versions,
-// property serializers and the property value setter of catalog item builders.
+// Stand-in for NI SystemDesigner's SDK (which can't be had): namespace schemas, schema versions
+// and property serializers.
 using System;
 using System.ComponentModel.Composition;
 using System.Globalization;
@@ -164,15 +164,5 @@ namespace NationalInstruments.DynamicProperties
             Func<int, int> number = group => int.Parse(match.Groups[group].Value, CultureInfo.InvariantCulture);
             return new NamespaceVersion(number(1), number(2), number(3), match.Groups[4].Value[0], number(5));
         }
-    }
-}
-
-namespace NationalInstruments.SourceModel.Migrations
-{
-    /// <summary>Sets property values on processes being built.</summary>
-    public interface IPropertyValueSetter
-    {
-        /// <summary>Sets the value of <paramref name="symbol"/> on <paramref name="process"/>.</summary>
-        void SetValue<T>(IProcess process, DynamicPropertySymbol<T> symbol, T value);
     }
 }

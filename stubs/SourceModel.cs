@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using NationalInstruments.SourceModel.Persistence;
-using NationalInstruments.SourceModel.Migrations;
 using NationalInstruments.SystemApi.SystemManagement;
 using NationalInstruments.SystemModel;
 using NationalInstruments.SystemModel.Metadata;
@@ -308,8 +307,13 @@ namespace NationalInstruments.SourceModel
     /// <summary>
     /// What a catalog item builds with: high level helpers and property values.
     /// </summary>
-    public interface ICatalogItemBuilder : ICatalogBuilderHelper, IPropertyValueSetter
+    public interface ICatalogItemBuilder
     {
+        /// <summary>Gets the helper of type <typeparamref name="T"/>.</summary>
+        T GetHighLevelHelper<T>() where T : class;
+
+        /// <summary>Sets the value of <paramref name="symbol"/> on <paramref name="process"/>.</summary>
+        void SetValue<T>(IProcess process, DynamicPropertySymbol<T> symbol, T value);
     }
 
     /// <summary>

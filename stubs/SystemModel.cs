@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using NationalInstruments.SourceModel;
-using NationalInstruments.SourceModel.Migrations;
 
 namespace NationalInstruments.SystemModel
 {
@@ -139,13 +138,6 @@ namespace NationalInstruments.SystemModel
 
         /// <summary>Gets the caption shown above the slot.</summary>
         public string Caption { get; }
-    }
-
-    /// <summary>Gets the high level helpers of a catalog item builder.</summary>
-    public interface ICatalogBuilderHelper
-    {
-        /// <summary>Gets the helper of type <typeparamref name="T"/>.</summary>
-        T GetHighLevelHelper<T>() where T : class;
     }
 
     /// <summary>Adds accessory slots to hardware.</summary>

@@ -21,12 +21,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort1, "CANLSPort1");
+            IProcess connector1 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort1, "CANLSPort1");
             moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort2, "CANLSPort2");
+            IProcess connector2 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort2, "CANLSPort2");
             moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
@@ -46,9 +46,9 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort, "CANHSPort");
+            IProcess connector = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort, "CANHSPort");
             moduleHelper.AddConnector(module, connector);
             builder.SetValue(connector, DiscoverySymbols.SupportsExport, true);
         }
@@ -68,12 +68,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort1, "CANHSPort1");
+            IProcess connector1 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort1, "CANHSPort1");
             moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort2, "CANHSPort2");
+            IProcess connector2 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANHSPort2, "CANHSPort2");
             moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
@@ -93,9 +93,9 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort, "CANXSPort");
+            IProcess connector = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort, "CANXSPort");
             moduleHelper.AddConnector(module, connector);
             builder.SetValue(connector, DiscoverySymbols.SupportsExport, true);
         }
@@ -115,12 +115,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
-            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort1, "CANXSPort1");
+            IProcess connector1 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort1, "CANXSPort1");
             moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort2, "CANXSPort2");
+            IProcess connector2 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANXSPort2, "CANXSPort2");
             moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
@@ -139,12 +139,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8516_2, "NIPXI8516_2");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
-            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort1, "LINPort1");
+            IProcess connector1 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort1, "LINPort1");
             moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort2, "LINPort2");
+            IProcess connector2 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort2, "LINPort2");
             moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }
@@ -163,12 +163,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8517_2, "NIPXI8517_2");
             builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
-            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", (XName) "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
+            moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
-            IProcess connector1 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort1, "FlexRayPort1");
+            IProcess connector1 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort1, "FlexRayPort1");
             moduleHelper.AddConnector(module, connector1);
             builder.SetValue(connector1, DiscoverySymbols.SupportsExport, true);
-            IProcess connector2 = connectorHelper.CreateInstance((XName) "{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort2, "FlexRayPort2");
+            IProcess connector2 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort2, "FlexRayPort2");
             moduleHelper.AddConnector(module, connector2);
             builder.SetValue(connector2, DiscoverySymbols.SupportsExport, true);
         }

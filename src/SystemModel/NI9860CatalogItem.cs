@@ -3,7 +3,6 @@ using System.Xml.Linq;
 
 using NationalInstruments.DAQmx.SystemDesigner.Plugin.SystemModel;
 using NationalInstruments.SourceModel;
-using NationalInstruments.SourceModel.Migrations;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.SystemModel;
 using XNETStrings = NationalInstruments.XNET.SystemDesigner.Plugin.Resources.LocalizedStrings;
@@ -31,13 +30,13 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <param name="builder">The builder.</param>
         public void Build(ICatalogItemBuilder builder)
         {
-            var highLevelHelper = ((ICatalogBuilderHelper)builder).GetHighLevelHelper<IModuleHighLevelHelper>();
+            var highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
 
             var ni9860root = highLevelHelper.CreateRoot(XNETcSeriesModuleKind.Name,
                 XNETStrings.NI9860, "NI9860", null, 1);
 
-            ((IPropertyValueSetter)builder).SetValue(ni9860root, DiscoverySymbols.SupportedResetModes, 0);
-            ((IPropertyValueSetter)builder).SetValue(ni9860root, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(ni9860root, DiscoverySymbols.SupportedResetModes, 0);
+            builder.SetValue(ni9860root, DiscoverySymbols.SupportedSelfTestModes, 1);
 
             var ni9860ModuleConnectorInfo = new SlotConnectorInfo(
                 name: "cSeriesConnector", // The name used to address this Module Connector after actor creation. Must be unique within the context of its' node.
@@ -45,7 +44,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
                 );
             highLevelHelper.AddModuleConnector(ni9860root, ni9860ModuleConnectorInfo);
 
-            var accessoryConnectorHighLevelHelper = (IAccessoryConnectorHighLevelHelper)highLevelHelper;
+            IAccessoryConnectorHighLevelHelper accessoryConnectorHighLevelHelper = highLevelHelper;
             accessoryConnectorHighLevelHelper.AddAccessorySlot(
                 ni9860root, // The IProcess that represents the Module that will be attached to this accessory.
                 "Port1", // The connector name is the uniquely identifiable name of the connector (port) on the accessory
@@ -91,13 +90,13 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <param name="builder">The builder.</param>
         public void Build(ICatalogItemBuilder builder)
         {
-            var highLevelHelper = ((ICatalogBuilderHelper)builder).GetHighLevelHelper<IModuleHighLevelHelper>();
+            var highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
 
             var ni9861root = highLevelHelper.CreateRoot(XNETcSeriesModuleKind.Name,
                 XNETStrings.NI9861, "NI9861", null, 1);
 
-            ((IPropertyValueSetter)builder).SetValue(ni9861root, DiscoverySymbols.SupportedResetModes, 0);
-            ((IPropertyValueSetter)builder).SetValue(ni9861root, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(ni9861root, DiscoverySymbols.SupportedResetModes, 0);
+            builder.SetValue(ni9861root, DiscoverySymbols.SupportedSelfTestModes, 1);
 
             var ni9861ModuleConnectorInfo = new SlotConnectorInfo(
                 name: "cSeriesConnector", // The name used to address this Module Connector after actor creation. Must be unique within the context of its' node.
@@ -106,12 +105,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             highLevelHelper.AddModuleConnector(ni9861root, ni9861ModuleConnectorInfo);
 
-            IProcess port = ((ICatalogBuilderHelper)builder)
+            IProcess port = builder
                 .GetHighLevelHelper<IConnectorHighLevelHelper>()
                 .CreateInstance(XName.Get("SubD9", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName), XNETStrings.CANLSPort, "CANLSPort");
 
             highLevelHelper.AddConnector(ni9861root, port);
-            ((IPropertyValueSetter)builder).SetValue(port, DiscoverySymbols.SupportsExport, true);
+            builder.SetValue(port, DiscoverySymbols.SupportsExport, true);
         }
     }
 
@@ -136,13 +135,13 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <param name="builder">The builder.</param>
         public void Build(ICatalogItemBuilder builder)
         {
-            var highLevelHelper = ((ICatalogBuilderHelper)builder).GetHighLevelHelper<IModuleHighLevelHelper>();
+            var highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
 
             var ni9862root = highLevelHelper.CreateRoot(XNETcSeriesModuleKind.Name,
                 XNETStrings.NI9862, "NI9862", null, 1);
 
-            ((IPropertyValueSetter)builder).SetValue(ni9862root, DiscoverySymbols.SupportedResetModes, 0);
-            ((IPropertyValueSetter)builder).SetValue(ni9862root, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(ni9862root, DiscoverySymbols.SupportedResetModes, 0);
+            builder.SetValue(ni9862root, DiscoverySymbols.SupportedSelfTestModes, 1);
 
             var ni9862ModuleConnectorInfo = new SlotConnectorInfo(
                 name: "cSeriesConnector", // The name used to address this Module Connector after actor creation. Must be unique within the context of its' node.
@@ -151,12 +150,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             highLevelHelper.AddModuleConnector(ni9862root, ni9862ModuleConnectorInfo);
 
-            IProcess port = ((ICatalogBuilderHelper)builder)
+            IProcess port = builder
                 .GetHighLevelHelper<IConnectorHighLevelHelper>()
                 .CreateInstance(XName.Get("SubD9", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName), XNETStrings.CANHSPort, "CANHSPort");
 
             highLevelHelper.AddConnector(ni9862root, port);
-            ((IPropertyValueSetter)builder).SetValue(port, DiscoverySymbols.SupportsExport, true);
+            builder.SetValue(port, DiscoverySymbols.SupportsExport, true);
         }
     }
 
@@ -181,13 +180,13 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <param name="builder">The builder.</param>
         public void Build(ICatalogItemBuilder builder)
         {
-            var highLevelHelper = ((ICatalogBuilderHelper)builder).GetHighLevelHelper<IModuleHighLevelHelper>();
+            var highLevelHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
 
             var ni9866root = highLevelHelper.CreateRoot(XNETcSeriesModuleKind.Name,
                 XNETStrings.NI9866, "NI9866", null, 1);
 
-            ((IPropertyValueSetter)builder).SetValue(ni9866root, DiscoverySymbols.SupportedResetModes, 0);
-            ((IPropertyValueSetter)builder).SetValue(ni9866root, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(ni9866root, DiscoverySymbols.SupportedResetModes, 0);
+            builder.SetValue(ni9866root, DiscoverySymbols.SupportedSelfTestModes, 1);
 
             var ni9866ModuleConnectorInfo = new SlotConnectorInfo(
                 name: "cSeriesConnector", // The name used to address this Module Connector after actor creation. Must be unique within the context of its' node.
@@ -196,12 +195,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             highLevelHelper.AddModuleConnector(ni9866root, ni9866ModuleConnectorInfo);
 
-            IProcess port = ((ICatalogBuilderHelper)builder)
+            IProcess port = builder
                 .GetHighLevelHelper<IConnectorHighLevelHelper>()
                 .CreateInstance(XName.Get("SubD9", XNETSystemDesignerPluginSystemModelNamespaceSchema.ParsableNamespaceName), XNETStrings.LINPort, "LINPort");
 
             highLevelHelper.AddConnector(ni9866root, port);
-            ((IPropertyValueSetter)builder).SetValue(port, DiscoverySymbols.SupportsExport, true);
+            builder.SetValue(port, DiscoverySymbols.SupportsExport, true);
         }
     }
 }

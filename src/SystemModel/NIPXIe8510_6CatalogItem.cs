@@ -29,7 +29,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int) SupportedSelfTestModes.Initialize);
             hardwareHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIeConnector",CompactPciePeripheralConnectorKind.Name));
 
-            var accessoryHelper = hardwareHelper as IAccessoryConnectorHighLevelHelper;
+            IAccessoryConnectorHighLevelHelper accessoryHelper = hardwareHelper;
             accessoryHelper.AddAccessorySlot(module, "Port1", 1, new[] {"XNET Transceiver Cable"}, "Port1");
             accessoryHelper.AddAccessorySlot(module, "Port2", 2, new[] {"XNET Transceiver Cable"}, "Port2");
             accessoryHelper.AddAccessorySlot(module, "Port3", 3, new[] {"XNET Transceiver Cable"}, "Port3");

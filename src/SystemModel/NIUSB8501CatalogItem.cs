@@ -36,12 +36,12 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             //USB Connector item
             var connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
             var usbConnector =
-                connectorHelper.CreateInstance((XName)"{http://www.ni.com/SystemDesigner/Common/SystemModel}UsbConnector",
+                connectorHelper.CreateInstance("{http://www.ni.com/SystemDesigner/Common/SystemModel}UsbConnector",
                 UsbConnectorCatalogItem.DisplayName, "USB");
             connectorHelper.SetConnectorDirection(usbConnector, ConnectorDirection.Directed);
             deviceHelper.AddConnector(rootProcess, usbConnector);
 
-            var canLSPort = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort, "CANLSPort");
+            var canLSPort = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort, "CANLSPort");
 
             deviceHelper.AddConnector(rootProcess, canLSPort);
 

@@ -36,18 +36,18 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             //USB Connector item
             var connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
             var usbConnector =
-                connectorHelper.CreateInstance((XName)"{http://www.ni.com/SystemDesigner/Common/SystemModel}UsbConnector",
+                connectorHelper.CreateInstance("{http://www.ni.com/SystemDesigner/Common/SystemModel}UsbConnector",
                 UsbConnectorCatalogItem.DisplayName, "USB");
             connectorHelper.SetConnectorDirection(usbConnector, ConnectorDirection.Directed);
             deviceHelper.AddConnector(rootProcess, usbConnector);
 
-            var canLSPort1 = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort1, "CANLSPort1");
+            var canLSPort1 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort1, "CANLSPort1");
 
             deviceHelper.AddConnector(rootProcess, canLSPort1);
 
             builder.SetValue(canLSPort1, DiscoverySymbols.SupportsExport, true);
 
-            var canLSPort2 = connectorHelper.CreateInstance((XName)"{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort2, "CANLSPort2");
+            var canLSPort2 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.CANLSPort2, "CANLSPort2");
 
             deviceHelper.AddConnector(rootProcess, canLSPort2);
 

@@ -10,7 +10,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
     /// <summary>
     /// Holds catalog information for the standard 9-pin serial port connector used by all XNET interfaces.
     /// </summary>
-    [ExportItemToCatalog(typeof(SubD9CatalogItem), AccessModifier = NationalInstruments.SourceModel.CatalogAccessModifier.SystemDesignerOnly)]
+    [ExportItemToCatalog(typeof(SubD9CatalogItem), AccessModifier = CatalogAccessModifier.SystemDesignerOnly)]
     [WithConnectorMetadata(typeof(SubD9PortKind))]
     public class SubD9CatalogItem : ICatalogItemExport<SubD9ConnectorKind>
     {
@@ -35,7 +35,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
     /// <summary>
     /// Holds catalog information for the automotive ethernet connector used by the ENET-T
     /// </summary>
-    [ExportItemToCatalog(typeof(AEPortCatalogItem), AccessModifier = NationalInstruments.SourceModel.CatalogAccessModifier.SystemDesignerOnly)]
+    [ExportItemToCatalog(typeof(AEPortCatalogItem), AccessModifier = CatalogAccessModifier.SystemDesignerOnly)]
     [WithConnectorMetadata(typeof(AutomotiveEthernetPortKind))]
 
     public class AEPortCatalogItem : ICatalogItemExport<AutomotiveEthernetConnectorKind>

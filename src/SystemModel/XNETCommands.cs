@@ -177,8 +177,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             {
                 commandParameter.Choices = new List<ChoiceCommandParameterChoice>
                     {
-                        new ChoiceCommandParameterChoice(XNET_EnetPhyStateEnum.Master, null, NationalInstruments.XNET.SystemDesigner.Plugin.Resources.LocalizedStrings.Master),
-                        new ChoiceCommandParameterChoice(XNET_EnetPhyStateEnum.Slave, null, NationalInstruments.XNET.SystemDesigner.Plugin.Resources.LocalizedStrings.Slave)
+                        new ChoiceCommandParameterChoice(XNET_EnetPhyStateEnum.Master, null, LocalizedStrings.Master),
+                        new ChoiceCommandParameterChoice(XNET_EnetPhyStateEnum.Slave, null, LocalizedStrings.Slave)
                     };
             }
 

@@ -7,7 +7,7 @@ using NationalInstruments.MetaDiagram.Design;
 using NationalInstruments.SourceModel;
 using NationalInstruments.SystemDiagram.Design;
 using NationalInstruments.SystemModel;
-using NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel;
+using NationalInstruments.XNET.SystemDesigner.Plugin.Resources;
 
 namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 {
@@ -18,7 +18,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
     {
         protected override string GetUserFacingHardwareAliasStringCore(ISystemModelContent content)
         {
-            return XNET.SystemDesigner.Plugin.Resources.LocalizedStrings.SystemDiagramCommands_DeviceName;
+            return LocalizedStrings.SystemDiagramCommands_DeviceName;
         }
 
         protected override void ConfigureHardwareAliasCommandCore(ISystemModelContent content, HardwareAliasDisplaySettings settings)

@@ -65,8 +65,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             ISystemModelContent content = changeDescriptor.Content;
             if (content.IsKind<ConnectorKind>() && !bag.ContainsProperty(XNETSystemAPITags.PortNumber))
             {
-                KindInfo kindInfo = content.Kind;
-                int portNumber = content.Parent.Subprocesses.OfKind<IProcess>(kindInfo).IndexOf(content);
+                int portNumber = content.Parent.Subprocesses.OfKind<IProcess>(content.Kind).IndexOf(content);
                 bag[XNETSystemAPITags.PortNumber] = (portNumber + 1);
             }
 

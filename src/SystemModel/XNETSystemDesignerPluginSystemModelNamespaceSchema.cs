@@ -7,7 +7,7 @@ using Foundation;
 
 namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 {
-    [PreserveAttribute(AllMembers = true)]
+    [Preserve(AllMembers = true)]
    [PartCreationPolicy(CreationPolicy.Shared)]
     [ParsableNamespaceSchema(ParsableNamespaceName, CurrentVersion)]
     public sealed class XNETSystemDesignerPluginSystemModelNamespaceSchema : NamespaceSchema
