@@ -39,31 +39,31 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         /// <summary>
         /// Used to weight the adapter description update priority
         /// </summary>
-        public const double AdapterDescriptionWeight = 0.15000000000000002;
+        public const double AdapterDescriptionWeight = 0.15;
         /// <summary>
         /// Used to weight the mac address update priority
         /// </summary>
-        public const double MacAddressWeight = 0.16000000000000003;
+        public const double MacAddressWeight = 0.16;
         /// <summary>
         /// Used to weight the IP addresses update priority
         /// </summary>
-        public const double IPAddressWeight = 0.17000000000000004;
+        public const double IPAddressWeight = 0.17;
         /// <summary>
         /// Used to weight the port mode update priority
         /// </summary>
-        public const double PortModeWeight = 0.18000000000000005;
+        public const double PortModeWeight = 0.18;
         /// <summary>
         /// Used to weight the phy state update priority
         /// </summary>
-        public const double PhyStateWeight = 0.19000000000000006;
+        public const double PhyStateWeight = 0.19;
         /// <summary>
         /// Used to weight the link speed configured update priority
         /// </summary>
-        public const double LinkSpeedConfiguredWeight = 0.20000000000000007;
+        public const double LinkSpeedConfiguredWeight = 0.20;
         /// <summary>
         /// Used to weight the link speed update priority
         /// </summary>
-        public const double LinkSpeedWeight = 0.21000000000000008;
+        public const double LinkSpeedWeight = 0.21;
 
         /// <summary>
         /// Used by all text based commands in the setup of their view content

@@ -31,7 +31,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             LabelTitle = LocalizedStrings.PortNumber,
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_PortNumber)),
             SupportsMultipleSelection = false,
-            Weight = 0.12
+            Weight = XNETCommandHelpers.PortNumberWeight
         };
 
         private static bool UpdatePortNumber(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -48,7 +48,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             LabelTitle = LocalizedStrings.Protocol,
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_Protocol)),
             SupportsMultipleSelection = false,
-            Weight = 0.13
+            Weight = XNETCommandHelpers.ProtocolWeight
         };
 
         private static bool UpdateProtocol(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -65,7 +65,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             LabelTitle = LocalizedStrings.AdapterName,
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_EnetOsAdapterName)),
             SupportsMultipleSelection = false,
-            Weight = 0.14,
+            Weight = XNETCommandHelpers.AdapterNameWeight,
         };
 
         private static bool UpdateEnetOsAdapterName(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -82,7 +82,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             LabelTitle = LocalizedStrings.AdapterDescription,
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_EnetOsAdapterDescription)),
             SupportsMultipleSelection = false,
-            Weight = 0.15,
+            Weight = XNETCommandHelpers.AdapterDescriptionWeight,
         };
 
         private static bool UpdateEnetOsAdapterDescription(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -99,7 +99,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             LabelTitle = LocalizedStrings.MacAddress,
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_EnetMacAddress)),
             SupportsMultipleSelection = false,
-            Weight = 0.16,
+            Weight = XNETCommandHelpers.MacAddressWeight,
         };
 
         private static bool UpdateEnetMacAddress(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -116,7 +116,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             LabelTitle = LocalizedStrings.IPAddress,
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_EnetIpV4Address)),
             SupportsMultipleSelection = false,
-            Weight = 0.17,
+            Weight = XNETCommandHelpers.IPAddressWeight,
         };
 
         private static bool UpdateEnetIpAddress(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -134,7 +134,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_EnetPortMode)),
             SupportsMultipleSelection = false,
             UIType = UISemanticModel.TypeName.ComboBox,
-            Weight = 0.18,
+            Weight = XNETCommandHelpers.PortModeWeight,
         };
 
         private static bool CanExecutePortMode(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -167,7 +167,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_EnetPhyState)),
             SupportsMultipleSelection = false,
             UIType = UISemanticModel.TypeName.ComboBox,
-            Weight = 0.19,
+            Weight = XNETCommandHelpers.PhyStateWeight,
         };
 
         private static bool CanExecutePhyState(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -207,7 +207,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_EnetLinkSpeedConfigured)),
             SupportsMultipleSelection = false,
             UIType = UISemanticModel.TypeName.ComboBox,
-            Weight = 0.20,
+            Weight = XNETCommandHelpers.LinkSpeedConfiguredWeight,
         };
 
         private static bool CanExecuteLinkSpeedConfigured(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -273,7 +273,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_EnetLinkSpeed)),
             SupportsMultipleSelection = false,
             UIType = UISemanticModel.TypeName.TextBox,
-            Weight = 0.21,
+            Weight = XNETCommandHelpers.LinkSpeedWeight,
         };
 
         private static bool CanExecuteLinkSpeed(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
@@ -314,7 +314,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             UniqueId = ContextHelpHelper.CreateCommandHelpId(nameof(XNETCommands), nameof(XNETSymbols.XNET_TransceiverType)),
             SupportsMultipleSelection = false,
             UIType = UISemanticModel.TypeName.TextBox,
-            Weight = 0.11,
+            Weight = XNETCommandHelpers.TransceiverTypeWeight,
         };
 
         private static bool CanExecuteTransceiverType(ICommandParameter parameter, IEnumerable<IViewModel> selection, ICompositionHost host, DocumentEditSite site)
