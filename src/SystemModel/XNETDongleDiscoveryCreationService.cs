@@ -7,6 +7,7 @@ using NationalInstruments.SourceModel;
 using NationalInstruments.SystemApi;
 using NationalInstruments.SystemApi.SystemManagement;
 using NationalInstruments.SystemManagement;
+using NationalInstruments.XNET.Internal;
 
 namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 {
@@ -23,7 +24,7 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         private const int StaticPortDongleID = 13;
 
         private Dictionary<int, XName> _xnetDongleDictionary;
-        private readonly AttributeTag _dongleID = new AttributeTag(0x0A00A000);
+        private readonly AttributeTag _dongleID = XNETSystemAPITags.TransceiverCableType;
 
         public XNETDongleDiscoveryCreationService()
         {
