@@ -3,6 +3,7 @@ using NationalInstruments.Pxi.SystemModel;
 using NationalInstruments.SourceModel;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.SystemModel;
+using NationalInstruments.SystemModel.Metadata;
 using NationalInstruments.XNET.SystemDesigner.Plugin.Resources;
 
 namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
@@ -18,8 +19,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         {
             IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8511_2, "NIPXI8511_2");
-            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
             moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
@@ -43,8 +44,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         {
             IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8512, "NIPXI8512");
-            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
             moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
@@ -65,8 +66,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         {
             IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8512_2, "NIPXI8512_2");
-            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
             moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
@@ -90,8 +91,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         {
             IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8513, "NIPXI8513");
-            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
             moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
@@ -112,8 +113,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         {
             IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8513_2, "NIPXI8513_2");
-            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             builder.SetValue(module, XNETSymbols.XNET_SupportsTransceiverType, true);
             moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
@@ -137,8 +138,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         {
             IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8516_2, "NIPXI8516_2");
-            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
             IProcess connector1 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.LINPort1, "LINPort1");
@@ -161,8 +162,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         {
             IModuleHighLevelHelper moduleHelper = builder.GetHighLevelHelper<IModuleHighLevelHelper>();
             IProcess module = moduleHelper.CreateRoot(XNETPXIModuleKind.Name, LocalizedStrings.NIPXI8517_2, "NIPXI8517_2");
-            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(module, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(module, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             moduleHelper.AddModuleConnector(module, new SlotConnectorInfo("PXIConnector", "{http://www.ni.com/Pxi.Framework.LabVIEW.Extensions/SystemModel}PxiHybridConnector"));
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();
             IProcess connector1 = connectorHelper.CreateInstance("{http://www.ni.com/XNET.SystemDesigner.Plugin/SystemModel}SubD9", LocalizedStrings.FlexRayPort1, "FlexRayPort1");

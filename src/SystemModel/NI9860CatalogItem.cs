@@ -5,6 +5,7 @@ using NationalInstruments.DAQmx.SystemDesigner.Plugin.SystemModel;
 using NationalInstruments.SourceModel;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.SystemModel;
+using NationalInstruments.SystemModel.Metadata;
 using XNETStrings = NationalInstruments.XNET.SystemDesigner.Plugin.Resources.LocalizedStrings;
 
 namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
@@ -35,8 +36,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             var ni9860root = highLevelHelper.CreateRoot(XNETcSeriesModuleKind.Name,
                 XNETStrings.NI9860, "NI9860", null, 1);
 
-            builder.SetValue(ni9860root, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(ni9860root, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(ni9860root, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(ni9860root, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             var ni9860ModuleConnectorInfo = new SlotConnectorInfo(
                 name: "cSeriesConnector", // The name used to address this Module Connector after actor creation. Must be unique within the context of its' node.
@@ -95,8 +96,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             var ni9861root = highLevelHelper.CreateRoot(XNETcSeriesModuleKind.Name,
                 XNETStrings.NI9861, "NI9861", null, 1);
 
-            builder.SetValue(ni9861root, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(ni9861root, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(ni9861root, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(ni9861root, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             var ni9861ModuleConnectorInfo = new SlotConnectorInfo(
                 name: "cSeriesConnector", // The name used to address this Module Connector after actor creation. Must be unique within the context of its' node.
@@ -140,8 +141,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             var ni9862root = highLevelHelper.CreateRoot(XNETcSeriesModuleKind.Name,
                 XNETStrings.NI9862, "NI9862", null, 1);
 
-            builder.SetValue(ni9862root, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(ni9862root, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(ni9862root, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(ni9862root, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             var ni9862ModuleConnectorInfo = new SlotConnectorInfo(
                 name: "cSeriesConnector", // The name used to address this Module Connector after actor creation. Must be unique within the context of its' node.
@@ -185,8 +186,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             var ni9866root = highLevelHelper.CreateRoot(XNETcSeriesModuleKind.Name,
                 XNETStrings.NI9866, "NI9866", null, 1);
 
-            builder.SetValue(ni9866root, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(ni9866root, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(ni9866root, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(ni9866root, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             var ni9866ModuleConnectorInfo = new SlotConnectorInfo(
                 name: "cSeriesConnector", // The name used to address this Module Connector after actor creation. Must be unique within the context of its' node.

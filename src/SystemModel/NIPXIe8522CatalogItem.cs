@@ -3,6 +3,7 @@ using NationalInstruments;
 using NationalInstruments.Pxi.SystemModel;
 using NationalInstruments.SourceModel;
 using NationalInstruments.SystemModel;
+using NationalInstruments.SystemModel.Metadata;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.XNET.SystemDesigner.Plugin.Resources;
 
@@ -34,8 +35,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
                 LocalizedStrings.NIPXIe8522,
                 "NIPXIe8522");
 
-            builder.SetValue(moduleProcess, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(moduleProcess, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(moduleProcess, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(moduleProcess, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             builder.SetValue(moduleProcess, XNETSymbols.XNET_EnetLinkSpeedConfigured, XNET_EnetLinkSpeedEnum.OneThousandMbs);
             builder.SetValue(moduleProcess, XNETSymbols.XNET_EnetLinkSpeed, XNET_EnetLinkSpeedEnum.OneThousandMbs);
            

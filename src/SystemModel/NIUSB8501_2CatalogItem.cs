@@ -4,6 +4,7 @@ using NationalInstruments.SourceModel;
 using NationalInstruments.SourceModel.Persistence;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.SystemModel;
+using NationalInstruments.SystemModel.Metadata;
 using NationalInstruments.XNET.SystemDesigner.Plugin.Resources;
 
 namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
@@ -29,8 +30,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
             var rootProcess = deviceHelper.CreateRoot(XNETUSBDeviceKind.Name, LocalizedStrings.NIUSB8501_2, "NIUSB8501_2"); 
 
             // Supported SelfTestModes
-            builder.SetValue(rootProcess, DiscoverySymbols.SupportedResetModes, 0);
-            builder.SetValue(rootProcess, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(rootProcess, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+            builder.SetValue(rootProcess, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
             builder.SetValue(rootProcess, XNETSymbols.XNET_SupportsTransceiverType, true);
 
             //USB Connector item

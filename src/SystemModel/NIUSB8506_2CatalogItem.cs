@@ -3,6 +3,7 @@ using NationalInstruments.Core;
 using NationalInstruments.PlatformFramework;
 using NationalInstruments.SourceModel;
 using NationalInstruments.SystemModel;
+using NationalInstruments.SystemModel.Metadata;
 using NationalInstruments.XNET.SystemDesigner.Plugin.Resources;
 using System.ComponentModel.Composition;
 using NationalInstruments.SystemManagement;
@@ -17,8 +18,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
         {
             IDeviceHighLevelHelper deviceHelper = builder.GetHighLevelHelper<IDeviceHighLevelHelper>();
             IProcess node = deviceHelper.CreateRoot(XNETUSBDeviceKind.Name, LocalizedStrings.NIUSB8506_2, "NIUSB8506_2");
-            builder.SetValue(node, DiscoverySymbols.SupportedResetModes, 0);      
-            builder.SetValue(node, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(node, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);      
+            builder.SetValue(node, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             // Define the connectors for this device.
             IConnectorHighLevelHelper connectorHelper = builder.GetHighLevelHelper<IConnectorHighLevelHelper>();

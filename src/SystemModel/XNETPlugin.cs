@@ -10,6 +10,7 @@ using NationalInstruments.PlatformFramework;
 using NationalInstruments.SourceModel;
 using NationalInstruments.SystemManagement;
 using NationalInstruments.SystemModel;
+using NationalInstruments.SystemModel.Metadata;
 using NationalInstruments.XNET.SystemDesigner.Plugin.Resources;
 
 #endregion
@@ -95,8 +96,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             // Build Module
             var XNETModule = moduleHelper.CreateRoot(XNETPCIModuleKind.Name, LocalizedStrings.NIPCIe8510_4, "NIPCIe8510_4");
-            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, 0);
-			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             // Add Accessory Slots
             accessoryConnectorHelper.AddAccessorySlot(XNETModule, "Port1", 1,
@@ -128,8 +129,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             // Build Module
             var XNETModule = moduleHelper.CreateRoot(XNETPCIModuleKind.Name, LocalizedStrings.NIPCIe8510_2, "NIPCIe8510_2");
-            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, 0);
-			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             // Add Accessory Slots
             accessoryConnectorHelper.AddAccessorySlot(XNETModule, "Port1", 1,
@@ -154,8 +155,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             // Build Module
             var XNETModule = moduleHelper.CreateRoot(XNETPCIModuleKind.Name, LocalizedStrings.NIPCI8511, "NIPCI8511");
-            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, 0);
-			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             builder.SetValue(XNETModule, XNETSymbols.XNET_SupportsTransceiverType, true);
 
@@ -182,8 +183,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             // Build Module
             var XNETModule = moduleHelper.CreateRoot(XNETPCIModuleKind.Name, LocalizedStrings.NIPCI8511_2, "NIPCI8511_2");
-            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, 0);
-			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             builder.SetValue(XNETModule, XNETSymbols.XNET_SupportsTransceiverType, true);
 
@@ -216,8 +217,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             // Build Module
             var XNETModule = moduleHelper.CreateRoot(XNETPCIModuleKind.Name, LocalizedStrings.NIPCI8512, "NIPCI8512");
-            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, 0);
-			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             builder.SetValue(XNETModule, XNETSymbols.XNET_SupportsTransceiverType, true);
 
@@ -244,8 +245,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             // Build Module
             var XNETModule = moduleHelper.CreateRoot(XNETPCIModuleKind.Name, LocalizedStrings.NIPCI8512_2, "NIPCI8512_2");
-            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, 0);
-			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             builder.SetValue(XNETModule, XNETSymbols.XNET_SupportsTransceiverType, true);
 
@@ -278,8 +279,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             // Build Module
             var XNETModule = moduleHelper.CreateRoot(XNETPCIModuleKind.Name, LocalizedStrings.NIPCI8513, "NIPCI8513");
-            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, 0);
-			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             builder.SetValue(XNETModule, XNETSymbols.XNET_SupportsTransceiverType, true);
 
@@ -306,8 +307,8 @@ namespace NationalInstruments.XNET.SystemDesigner.Plugin.SystemModel
 
             // Build Module
             var XNETModule = moduleHelper.CreateRoot(XNETPCIModuleKind.Name, LocalizedStrings.NIPCI8513_2, "NIPCI8513_2");
-            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, 0);
-			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, 1);
+            builder.SetValue(XNETModule, DiscoverySymbols.SupportedResetModes, (int)SupportedResetModes.None);
+			builder.SetValue(XNETModule, DiscoverySymbols.SupportedSelfTestModes, (int)SupportedSelfTestModes.Initialize);
 
             builder.SetValue(XNETModule, XNETSymbols.XNET_SupportsTransceiverType, true);
 
