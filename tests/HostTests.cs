@@ -91,9 +91,9 @@ namespace XnetPlugin.Tests
             var output = Run("services");
 
             Assert.Contains("XNET.SubD9Connector\n"
+                + "  IHardwareDriverService: SimpleHardwareDriverService, driver ni-xnet \"NI-XNET\" required, minimum version 19.1.0 (same instance as for XNET.XNETPXIModule)\n"
                 + "  CommandContentService: XNETPortCommandContentService\n"
-                + "  SystemApiResourceChangeService: XNETSystemApiResourceChangeService (same instance as for XNET.XNETDongle)\n"
-                + "  IHardwareDriverService: SimpleHardwareDriverService, driver ni-xnet \"NI-XNET\" required, minimum version 19.1.0 (same instance as for XNET.XNETPCIModule)\n", output);
+                + "  SystemApiResourceChangeService: XNETSystemApiResourceChangeService (same instance as for XNET.XNETDongle)\n", output);
             Assert.Contains("ICanPhysicallyConnectService: CanPhysicallyConnectService, connectable kinds XNET.SubD9Port", output);
             Assert.DoesNotContain("IHardwareDriverService", After(output, "services").Split("XNET.XNETDongle\n")[1].Split("XNET.SubD9Port")[0]);
         }
