@@ -216,10 +216,11 @@ namespace XnetPlugin.Tests
         {
             var output = Run("add NIPXIe8523 PXI1Slot2", DiscoverEthernetPort, "choose PXI1Slot2/AEPort1 \"Port Mode\" Direct",
                 "deploy PXI1Slot2/AEPort1", "deploy PXI1Slot2/AEPort1", "add NIPXI8512_2 PXI1Slot4", "deploy PXI1Slot4/CANHSPort2",
-                "add CANHS_XcvrCable Cable1", "deploy Cable1");
+                "add SubD9 Loose", "deploy Loose", "deploy Loose", "add CANHS_XcvrCable Cable1", "deploy Cable1");
 
             Assert.Contains("> deploy PXI1Slot2/AEPort1\nPropertyModification: 0x0A00F000 = 0, 0x0100B000 = 1\n> deploy PXI1Slot2/AEPort1\nnothing pending\n", output);
             Assert.Contains("> deploy PXI1Slot4/CANHSPort2\nCreation: 0x0100B000 = 2\n", output);
+            Assert.DoesNotContain("> deploy Loose\nnothing pending", output);
             Assert.EndsWith("> deploy Cable1\nCreation: empty bag\n", output);
         }
 

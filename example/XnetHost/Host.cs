@@ -495,11 +495,12 @@ namespace XnetHost
 
         private void Deploy(SystemModelContent content)
         {
-            var changes = _pendingCreations.Remove(content)
+            var changes = _pendingCreations.Contains(content)
                 ? new[] { new ResourceChangeDescriptor(content, ResourceChangeMode.Creation, content.Values) }.Concat(Pending(content)).ToList()
                 : Pending(content).ToList();
-            _pendingModifications.Remove(content);
             _out.WriteLine(changes.Count == 0 ? "nothing pending" : string.Join(Environment.NewLine, changes.Select(Deploy)));
+            _pendingCreations.Remove(content);
+            _pendingModifications.Remove(content);
         }
 
         private IEnumerable<T> Exported<T>() where T : Attribute
